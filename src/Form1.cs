@@ -239,7 +239,7 @@ namespace WindowsFormsApplication1
         {
             // 295 is the fixed height taken by everything other than the log; for example, a
             // 655-pixel form leaves a 360-pixel log.
-            textBox1.Height = Program.this_form.Height - 295;
+            textBox1.Height = this.Height - 295;
         }
         private void cmbbxComPorts_Click(object sender, EventArgs e)
         {

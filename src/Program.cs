@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace WindowsFormsApplication1
@@ -8,5 +9,19 @@ namespace WindowsFormsApplication1
     public enum MODE   
     {
         MASTER = 0, SLAVE
+    }
+
+    static class Program
+    {
+        public static Form1 this_form;
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            this_form = new Form1();
+            Application.Run(this_form);
+        }
     }
 }
