@@ -35,7 +35,7 @@ namespace WindowsFormsApplication1
                 port.Handshake = Handshake.RequestToSend;
                 // A threshold of 1 raises DataReceived for every byte that arrives, so handlers
                 // may run before a full reply has arrived.
-                port.ReceivedBytesThreshold = 1;
+                if (!onMono) port.ReceivedBytesThreshold = 1;
                 port.RtsEnable = true;
                 port.StopBits = StopBits.One;
                 port.Parity = Parity.None;
@@ -46,12 +46,34 @@ namespace WindowsFormsApplication1
                 port.DataReceived += new SerialDataReceivedEventHandler(port_DataReceived);
                 port.Open();
                 port.BaudRate = BAUDRATE_ACTUAL;
+                if (onMono) watch(port);
             }
             catch {
                 // Any failure in configuring or opening is swallowed here; callers must check
                 // IsPortOpen afterwards.
                 port.Close();
             }
+        }
+        /// <summary>
+        /// Mono never raises DataReceived, so this thread raises it as Windows does: whenever the
+        /// count of bytes waiting has grown since its last look, port_DataReceived is queued on
+        /// the thread pool. It ends when the port closes.
+        /// </summary>
+        private static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
+        private void watch(SerialPort p) {
+            new System.Threading.Thread(() => {
+                int seen = 0;
+                try {
+                    while (p.IsOpen) {
+                        int waiting = p.BytesToRead;
+                        if (waiting > seen)
+                            System.Threading.ThreadPool.QueueUserWorkItem(state => port_DataReceived(p, null));
+                        seen = waiting;
+                        System.Threading.Thread.Sleep(10);
+                    }
+                } catch {
+                }
+            }) { IsBackground = true }.Start();
         }
         public void close() { port.Close(); }
         public string getPortName() { return port.PortName; }
