@@ -122,6 +122,8 @@ namespace WindowsFormsApplication1
         {
             // Each line is stamped with the local long time and ends in CRLF, which the multiline
             // TextBox needs to break lines.
+            // A line read by ReadLine keeps its '\r'; Mono's TextBox loses what follows "\r\r\n".
+            LogInfo = LogInfo.TrimEnd('\r');
             string logLine = System.String.Format("{0:G}: INFO: {1}" + "\r\n", System.DateTime.Now.ToLongTimeString(), LogInfo);
             // Log can be called from threads other than the UI thread; BeginInvoke queues the
             // append without blocking the caller.

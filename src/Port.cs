@@ -110,6 +110,8 @@ namespace WindowsFormsApplication1
         /// </summary>
         public void updateLog(string LogInfo, TextBox box)
         {
+            // A line read by ReadLine keeps its '\r'; Mono's TextBox loses what follows "\r\r\n".
+            LogInfo = LogInfo.TrimEnd('\r');
             if (box.InvokeRequired) {
                 box.BeginInvoke((MethodInvoker)(()=>
                     {
@@ -318,6 +320,7 @@ namespace WindowsFormsApplication1
                             // after the master, the chain ends.
                             if (Form1.mode == MODE.SLAVE) changeSides();
                             else {
+                                Form1.connectionQuery = false;
                                 Form1.Enable();
                                 port.DiscardInBuffer();
                             }

@@ -64,6 +64,8 @@ namespace RepeaterSetup.Tests
 
         public void Dispose()
         {
+            if (Text("btnOpenPort") == "Close Port")
+                Click("btnOpenPort");
             Form.Invoke((MethodInvoker)Form.Close);
             thread.Join(10000);
         }

@@ -13,6 +13,8 @@ namespace RepeaterSetup.Tests
             app.Get(f => ((ComboBox)f.Controls.Find("cmbbxComPorts", true)[0]).SelectedItem = Repeater.Link);
             app.Click("btnOpenPort");
             Repeater.Eventually(() => repeater.Commands.LastOrDefault() == "master: T,1", "the open chain to end on the master");
+            // The answer to that T,1 comes a little later, as a person's next click would.
+            System.Threading.Thread.Sleep(500);
         }
 
         [Fact]
@@ -42,7 +44,6 @@ namespace RepeaterSetup.Tests
                 app.Get(f => f.Controls.Find("tbSlaveAddr", true)[0].Text = "");
                 Open(app, repeater);
                 Repeater.Eventually(() => app.Text("tbSlaveAddr") == "0006664A1B02\r", "the slave's address again");
-                app.Click("btnOpenPort");
             }
         }
 
