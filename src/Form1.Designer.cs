@@ -55,6 +55,9 @@ namespace WindowsFormsApplication1
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.btnTransmitterReset = new System.Windows.Forms.Button();
+            this.btnReceiverReset = new System.Windows.Forms.Button();
+            this.btnTestConnection = new System.Windows.Forms.Button();
             this.UserGroupBox.SuspendLayout();
             this.TransmitterGroupBox.SuspendLayout();
             this.ReceiverGroupBox.SuspendLayout();
@@ -152,9 +155,12 @@ namespace WindowsFormsApplication1
             this.UserGroupBox.Controls.Add(this.btnEstablishTransmitter);
             this.UserGroupBox.Controls.Add(this.SetAddressBox);
             this.UserGroupBox.Controls.Add(this.btnInitialize);
+            this.UserGroupBox.Controls.Add(this.btnTestConnection);
+            this.UserGroupBox.Controls.Add(this.btnTransmitterReset);
+            this.UserGroupBox.Controls.Add(this.btnReceiverReset);
             this.UserGroupBox.Location = new System.Drawing.Point(12, 12);
             this.UserGroupBox.Name = "UserGroupBox";
-            this.UserGroupBox.Size = new System.Drawing.Size(263, 223);
+            this.UserGroupBox.Size = new System.Drawing.Size(263, 272);
             this.UserGroupBox.TabIndex = 31;
             this.UserGroupBox.TabStop = false;
             // 
@@ -309,12 +315,45 @@ namespace WindowsFormsApplication1
             // pictureBox1
             // 
             this.pictureBox1.Image = ((System.Drawing.Image)(resources.GetObject("pictureBox1.Image")));
-            this.pictureBox1.Location = new System.Drawing.Point(60, 241);
+            this.pictureBox1.Location = new System.Drawing.Point(60, 290);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(160, 105);
             this.pictureBox1.TabIndex = 39;
             this.pictureBox1.TabStop = false;
             this.toolTip1.SetToolTip(this.pictureBox1, "Help me! Im being held prisoner by QZ, being forced to program against my will");
+            // 
+            // btnTestConnection
+            // 
+            this.btnTestConnection.Location = new System.Drawing.Point(133, 197);
+            this.btnTestConnection.Name = "btnTestConnection";
+            this.btnTestConnection.Size = new System.Drawing.Size(123, 23);
+            this.btnTestConnection.TabIndex = 40;
+            this.btnTestConnection.Text = "Test Connection";
+            this.toolTip1.SetToolTip(this.btnTestConnection, "This shows the connection status of the transceiver on the line");
+            this.btnTestConnection.UseVisualStyleBackColor = true;
+            this.btnTestConnection.Click += new System.EventHandler(this.btnTestConnection_Click);
+            // 
+            // btnTransmitterReset
+            // 
+            this.btnTransmitterReset.Location = new System.Drawing.Point(6, 226);
+            this.btnTransmitterReset.Name = "btnTransmitterReset";
+            this.btnTransmitterReset.Size = new System.Drawing.Size(123, 40);
+            this.btnTransmitterReset.TabIndex = 41;
+            this.btnTransmitterReset.Text = "Reset Master";
+            this.toolTip1.SetToolTip(this.btnTransmitterReset, "This resets the master transceiver to its factory settings");
+            this.btnTransmitterReset.UseVisualStyleBackColor = true;
+            this.btnTransmitterReset.Click += new System.EventHandler(this.btnTransmitterReset_Click);
+            // 
+            // btnReceiverReset
+            // 
+            this.btnReceiverReset.Location = new System.Drawing.Point(133, 226);
+            this.btnReceiverReset.Name = "btnReceiverReset";
+            this.btnReceiverReset.Size = new System.Drawing.Size(123, 40);
+            this.btnReceiverReset.TabIndex = 42;
+            this.btnReceiverReset.Text = "Reset Slave";
+            this.toolTip1.SetToolTip(this.btnReceiverReset, "This resets the slave transceiver to its factory settings");
+            this.btnReceiverReset.UseVisualStyleBackColor = true;
+            this.btnReceiverReset.Click += new System.EventHandler(this.btnReceiverReset_Click);
             // 
             // toolTip1
             // 
@@ -326,7 +365,7 @@ namespace WindowsFormsApplication1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(652, 360);
+            this.ClientSize = new System.Drawing.Size(652, 409);
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.ReceiverGroupBox);
             this.Controls.Add(this.TransmitterGroupBox);
@@ -374,5 +413,8 @@ namespace WindowsFormsApplication1
         internal System.Windows.Forms.TextBox tbSlaveAddr;
         private System.Windows.Forms.TextBox tbMasterRemAddr;
         private System.Windows.Forms.Button btnSetAddress;
+        private System.Windows.Forms.Button btnTransmitterReset;
+        private System.Windows.Forms.Button btnReceiverReset;
+        private System.Windows.Forms.Button btnTestConnection;
     }
 }

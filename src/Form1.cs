@@ -196,7 +196,7 @@ namespace WindowsFormsApplication1
         }     
         private void btnTestConnection_Click(object sender, EventArgs e)
         {
-
+            USBPort.testConnection();
         }
 
         private void btnReceiverReset_Click(object sender, EventArgs e)
