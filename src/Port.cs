@@ -54,12 +54,12 @@ namespace WindowsFormsApplication1
                 port.Close();
             }
         }
+        private static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
         /// <summary>
         /// Mono never raises DataReceived, so this thread raises it as Windows does: whenever the
         /// count of bytes waiting has grown since its last look, port_DataReceived is queued on
         /// the thread pool. It ends when the port closes.
         /// </summary>
-        private static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
         private void watch(SerialPort p) {
             new System.Threading.Thread(() => {
                 int seen = 0;
