@@ -127,7 +127,7 @@ def main():
 
     poller = select.poll()
     poller.register(master_fd, select.POLLIN)
-    port_open, received, pending = False, b"", []
+    received, pending = b"", []
     while True:
         events = dict(poller.poll(20)).get(master_fd, 0)
         if events & select.POLLIN:
@@ -148,13 +148,11 @@ def main():
                 # A module answers about 100 ms after the command, never at once.
                 pending.append((time.monotonic() + 0.1, "".join(l + "\r\n" for l in lines)))
         if events & select.POLLHUP:
-            # The program closed the port: the device is unplugged.
-            if port_open:
-                repeater.unplug()
-            port_open, received, pending = False, b"", []
+            # The port is closed: the device is unplugged.
+            repeater.unplug()
+            received, pending = b"", []
             time.sleep(0.02)
             continue
-        port_open = True
         while pending and pending[0][0] <= time.monotonic():
             os.write(master_fd, pending.pop(0)[1].encode("ascii"))
 

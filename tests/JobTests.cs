@@ -31,6 +31,11 @@ namespace RepeaterSetup.Tests
             System.Threading.Thread.Sleep(500);
         }
 
+        static void WaitForScan(App app)
+        {
+            Repeater.Eventually(() => app.Text("textBox1").Split('\n').Count(l => l.Contains(Repeater.Phone)) == 2, "the phone found by both modules");
+        }
+
         static void Reopen(App app, Repeater repeater)
         {
             app.Click("btnOpenPort");
@@ -83,7 +88,7 @@ namespace RepeaterSetup.Tests
                 PortTests.Open(app, repeater);
                 app.Click("btnGetConnections");
                 Repeater.Eventually(() => repeater.Commands.Last() == "master: IQ", "the master's inquiry");
-                Repeater.Eventually(() => app.Text("textBox1").Split('\n').Count(l => l.Contains(Repeater.Phone)) == 2, "the phone found by both modules");
+                WaitForScan(app);
                 string log = app.Text("textBox1");
                 Assert.DoesNotContain("Settings", log);
                 Assert.DoesNotContain("\r\r\n", log);
@@ -125,7 +130,7 @@ namespace RepeaterSetup.Tests
                 SetRemoteAddress(app, Repeater.Phone);
                 Initialize(app, repeater);
                 app.Click("btnGetConnections");
-                Repeater.Eventually(() => app.Text("textBox1").Split('\n').Count(l => l.Contains(Repeater.Phone)) == 2, "the scan");
+                WaitForScan(app);
 
                 app.Click("btnReceiverReset");
                 Repeater.Eventually(() => repeater.Commands.Last().StartsWith("slave: S*,"), "the switch back to the master");

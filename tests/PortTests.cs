@@ -7,10 +7,15 @@ namespace RepeaterSetup.Tests
 {
     public class PortTests
     {
-        internal static void Open(App app, Repeater repeater)
+        static void SelectPort(App app)
         {
             app.RaiseClick("cmbbxComPorts");
             app.Get(f => ((ComboBox)f.Controls.Find("cmbbxComPorts", true)[0]).SelectedItem = Repeater.Link);
+        }
+
+        internal static void Open(App app, Repeater repeater)
+        {
+            SelectPort(app);
             app.Click("btnOpenPort");
             Repeater.Eventually(() => repeater.Commands.LastOrDefault() == "master: T,1", "the open chain to end on the master");
             // The answer to that T,1 comes a little later, as a person's next click would.
@@ -52,11 +57,8 @@ namespace RepeaterSetup.Tests
         {
             using (var app = new App())
             {
-                using (var repeater = new Repeater())
-                {
-                    app.RaiseClick("cmbbxComPorts");
-                    app.Get(f => ((ComboBox)f.Controls.Find("cmbbxComPorts", true)[0]).SelectedItem = Repeater.Link);
-                }
+                using (new Repeater())
+                    SelectPort(app);
                 app.Click("btnOpenPort");
                 Assert.Equal("Open Port", app.Text("btnOpenPort"));
                 Assert.True(app.Get(f => f.Controls.Find("cmbbxComPorts", true)[0].Enabled));
