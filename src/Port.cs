@@ -222,11 +222,13 @@ namespace WindowsFormsApplication1
                                 updateTextBox(port.ReadLine(), Program.this_form.gettbRemoteAddress());
                             }
                         }
-                        // During the device-info pass, version info is requested next; any read
-                        // failure is silently skipped.
+                        // During the device-info pass, version info is requested next; a read
+                        // failure is logged and the pass goes on to the version.
                         if (Form1.gettingDeviceInfo) getVersionInfo();
                     }
-                    catch {
+                    catch (Exception ex) {
+                        updateLog(ex.ToString(), Program.this_form.gettextBox1());
+                        if (Form1.gettingDeviceInfo) getVersionInfo();
                     }
                     port.DiscardInBuffer();
                 break;
@@ -237,7 +239,9 @@ namespace WindowsFormsApplication1
                                 getVersionInfo();
                         }
                     }
-                    catch {
+                    catch (Exception ex) {
+                        updateLog(ex.ToString(), Program.this_form.gettextBox1());
+                        if (Form1.mode == MODE.SLAVE) getVersionInfo();
                     }
                     port.DiscardInBuffer();
                 break;
