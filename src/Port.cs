@@ -222,27 +222,25 @@ namespace WindowsFormsApplication1
                                 updateTextBox(port.ReadLine(), Program.this_form.gettbRemoteAddress());
                             }
                         }
-                        // During the device-info pass, version info is requested next; a read
-                        // failure is logged and the pass goes on to the version.
-                        if (Form1.gettingDeviceInfo) getVersionInfo();
                     }
                     catch (Exception ex) {
                         updateLog(ex.ToString(), Program.this_form.gettextBox1());
-                        if (Form1.gettingDeviceInfo) getVersionInfo();
                     }
+                    // During the device-info pass, version info is requested next; a read
+                    // failure is logged and the pass goes on to the version.
+                    if (Form1.gettingDeviceInfo) getVersionInfo();
                     port.DiscardInBuffer();
                 break;
                 case "GB":
                     try {
                         if (Form1.mode == MODE.SLAVE) {
                                 updateTextBox(port.ReadLine(), Program.this_form.gettbBTAddress());
-                                getVersionInfo();
                         }
                     }
                     catch (Exception ex) {
                         updateLog(ex.ToString(), Program.this_form.gettextBox1());
-                        if (Form1.mode == MODE.SLAVE) getVersionInfo();
                     }
+                    if (Form1.mode == MODE.SLAVE) getVersionInfo();
                     port.DiscardInBuffer();
                 break;
                 case "SZ,":
