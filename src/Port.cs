@@ -148,7 +148,6 @@ namespace WindowsFormsApplication1
         public void port_DataReceived(object sender, SerialDataReceivedEventArgs e){
             string line;
             string auth;
-            string code;
             string settingBaud;
 
             switch(currentCommand){
