@@ -220,7 +220,7 @@ namespace WindowsFormsApplication1
         {
             return this.tbReceiverVersion;
         }
-        public Label getlblTransmitterBaud()
+        public Label getlblTransmitterInitialized()
         {
             return this.lblTransmitterInitialized;
         }
