@@ -120,25 +120,25 @@ namespace WindowsFormsApplication1
             } else box.AppendText(System.DateTime.Now.ToLongTimeString() + ": INFO: " + LogInfo + "\r\n");
         }
 
-        public void updateLabel(string LogInfo, Label l)
+        public void updateLabel(string text, Label l)
         {
             if (l.InvokeRequired) {
                 l.BeginInvoke((MethodInvoker)(()=>
                     {
-                        l.Text = LogInfo;
+                        l.Text = text;
                     }));
             }
-            else l.Text = LogInfo;
+            else l.Text = text;
         }
-        public void updateTextBox(string LogInfo, TextBox l)
+        public void updateTextBox(string text, TextBox box)
         {
-            if (l.InvokeRequired) {
-                l.BeginInvoke((MethodInvoker)(()=>
+            if (box.InvokeRequired) {
+                box.BeginInvoke((MethodInvoker)(()=>
                     {
-                        l.Text = LogInfo;
+                        box.Text = text;
                     }));
             }
-            else l.Text = LogInfo;
+            else box.Text = text;
         }
 
         /// <summary>
